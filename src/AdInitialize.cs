@@ -46,6 +46,7 @@ public class adInitialize : MonoBehaviour {
 			AdsManager.Instance.initAdmobInterstitial (InterstitialId);
 			
 			AdsManager.Instance.initSmallNativeAd(smallNativeID,smallwidth,smallheight,smallNativePosition);
+			AdsManager.Instance.initMediumNativeAd(mediumNativeID,mediumwidth,mediumheight,mediumNativePosition);
 			AdsManager.Instance.initLargeNativeAd(largeNativeID,largewidth,largeheight,largeNativePosition);
 			AdsManager.Instance.InitUnityadd(unityid);
 

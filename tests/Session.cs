@@ -1,0 +1,62 @@
+// Test helper: runs the host's commands in this process, as a new start of the program would: a fresh
+// PlayerPrefs file (unless one is handed on), every static back at its first value, the engine reset.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+public sealed class Session
+{
+	static readonly Dictionary<FieldInfo, object> firstValues = Snapshot();
+	public readonly string prefsFile;
+	readonly StringWriter output = new StringWriter();
+
+	/// <summary>The static fields of the game and the stand-ins that hold plain values, as first set.</summary>
+	static Dictionary<FieldInfo, object> Snapshot()
+	{
+		var values = new Dictionary<FieldInfo, object>();
+		foreach (Assembly a in new[] { typeof(SimpleGUI).Assembly, typeof(Engine).Assembly })
+			foreach (Type t in a.GetTypes().Where(t => !t.IsGenericTypeDefinition))
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				{
+					if (f.IsInitOnly || f.IsLiteral) continue;
+					object value = f.GetValue(null);
+					if (value == null || value is string || f.FieldType.IsValueType) values[f] = value;
+				}
+		return values;
+	}
+
+	/// <summary>Starts the program at its splash scene; prefsFile carries PlayerPrefs over from an earlier run.</summary>
+	public Session(string prefsFile = null)
+	{
+		foreach (var kv in firstValues) kv.Key.SetValue(null, kv.Value);
+		this.prefsFile = prefsFile ?? Path.GetTempFileName();
+		if (prefsFile == null) File.Delete(this.prefsFile);
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", this.prefsFile);
+		Console.SetOut(output);
+		Host.Start();
+	}
+
+	/// <summary>Runs the commands and hands back what was printed since the last call.</summary>
+	public string Do(params string[] commands)
+	{
+		Console.SetOut(output);
+		foreach (string command in commands) Host.Execute(command);
+		string printed = output.ToString();
+		output.GetStringBuilder().Clear();
+		return printed;
+	}
+
+	/// <summary>Ends the run as the program does: PlayerPrefs are saved.</summary>
+	public void End() => PlayerPrefs.Save();
+
+	public static T Find<T>() where T : Component => (T)Host.Find(typeof(T).Name);
+
+	public static GameObject Object(string name) => Engine.sceneObjects.First(o => o.name == name);
+
+	public static string Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
+}
