@@ -30,15 +30,34 @@ public sealed class Session
 		return values;
 	}
 
-	/// <summary>Starts the program at its splash scene; prefsFile carries PlayerPrefs over from an earlier run.</summary>
-	public Session(string prefsFile = null)
+	/// <summary>Starts the program at its splash scene, with PlayerPrefs saved as "key=value" (a whole number
+	/// is saved as an int).</summary>
+	public Session(params string[] prefs) : this(null, prefs) { }
+
+	/// <summary>prefsFile carries PlayerPrefs over from an earlier run.</summary>
+	public Session(string prefsFile, params string[] prefs)
 	{
 		foreach (var kv in firstValues) kv.Key.SetValue(null, kv.Value);
 		this.prefsFile = prefsFile ?? Path.GetTempFileName();
 		if (prefsFile == null) File.Delete(this.prefsFile);
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", this.prefsFile);
+		Engine.Reset();
+		foreach (string[] pref in prefs.Select(p => p.Split('=')))
+		{
+			if (int.TryParse(pref[1], out int number)) PlayerPrefs.SetInt(pref[0], number);
+			else PlayerPrefs.SetString(pref[0], pref[1]);
+		}
+		PlayerPrefs.Save();
 		Console.SetOut(output);
 		Host.Start();
+	}
+
+	/// <summary>A new run at the main menu, through the splash scene.</summary>
+	public static Session AtMenu(params string[] prefs)
+	{
+		var game = new Session(prefs);
+		game.Do("wait 5.1");
+		return game;
 	}
 
 	/// <summary>Runs the commands and hands back what was printed since the last call.</summary>
@@ -57,6 +76,8 @@ public sealed class Session
 	public static T Find<T>() where T : Component => (T)Host.Find(typeof(T).Name);
 
 	public static GameObject Object(string name) => Engine.sceneObjects.First(o => o.name == name);
+
+	public static bool Shown(string name) => Object(name).activeInHierarchy;
 
 	public static string Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
 }
