@@ -232,8 +232,8 @@ if (PlayerPrefs.GetInt ("Player") == 1) {
 
 						
 						Parent.GetComponent<ThrowSimulation>().enabled=true;
-						Parent.GetComponent<ThrowSimulation>().throwPlayer();
 						Parent.GetComponent<ThrowSimulation>().Target=targetRight;
+						Parent.GetComponent<ThrowSimulation>().throwPlayer();
 
 						if (playOnceaudio) {
 							if (PlayerPrefs.GetString ("SoundOn") == "True") {
@@ -273,9 +273,9 @@ if (PlayerPrefs.GetInt ("Player") == 1) {
 						
 						
 						Parent.GetComponent<ThrowSimulation>().enabled=true;
+						Parent.GetComponent<ThrowSimulation>().Target=targetLeft;
 						Parent.GetComponent<ThrowSimulation>().throwPlayer();	
 						
-						Parent.GetComponent<ThrowSimulation>().Target=targetLeft;
 						
 						
 						if (playOnceaudio) {

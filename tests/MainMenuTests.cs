@@ -34,7 +34,7 @@ public class MainMenuTests
 		Assert.True(Session.Shown("soundOffObj") && Session.Shown("MusicOffObj"));
 		game.End();
 
-		var again = new Session(game.prefsFile);
+		var again = Session.Restart(game);
 		again.Do("wait 5.1");
 		Assert.False(MusicPlaying);
 		Assert.True(Session.Shown("soundOffObj") && !Session.Shown("soundOnObj"));

@@ -34,8 +34,10 @@ public sealed class Session
 	/// is saved as an int).</summary>
 	public Session(params string[] prefs) : this(null, prefs) { }
 
-	/// <summary>prefsFile carries PlayerPrefs over from an earlier run.</summary>
-	public Session(string prefsFile, params string[] prefs)
+	/// <summary>A new start of the program on the PlayerPrefs file of an earlier run.</summary>
+	public static Session Restart(Session earlier) => new Session(earlier.prefsFile, new string[0]);
+
+	Session(string prefsFile, string[] prefs)
 	{
 		foreach (var kv in firstValues) kv.Key.SetValue(null, kv.Value);
 		this.prefsFile = prefsFile ?? Path.GetTempFileName();
