@@ -67,8 +67,8 @@ public static class Host
 
 	static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
 
-	/// <summary>A UI button: selects the object called name, if given, then calls Type.method on the scene's
-	/// script of that type; the frame then runs.</summary>
+	/// <summary>A UI button: selects the object called name, if given; in the next frame, Type.method is called
+	/// on the scene's script of that type.</summary>
 	static void Click(string argument)
 	{
 		string[] parts = argument.Split(new[] { ' ' }, 2);
@@ -81,9 +81,11 @@ public static class Host
 			Console.WriteLine("no " + target[0] + " in this scene");
 			return;
 		}
-		try { script.GetType().GetMethod(target[1]).Invoke(script, null); }
-		catch (TargetInvocationException e) { Console.WriteLine("Error: " + e.InnerException.GetType().Name + ": " + e.InnerException.Message); }
-		Engine.Frame(FrameSeconds);
+		Engine.Frame(FrameSeconds, () =>
+		{
+			try { script.GetType().GetMethod(target[1]).Invoke(script, null); }
+			catch (TargetInvocationException e) { Console.WriteLine("Error: " + e.InnerException.GetType().Name + ": " + e.InnerException.Message); }
+		});
 	}
 
 	/// <summary>The scene's script of that type name, on an active object if there is one.</summary>
@@ -93,8 +95,8 @@ public static class Host
 		return found.FirstOrDefault(c => c.gameObject.activeInHierarchy) ?? found.FirstOrDefault();
 	}
 
-	/// <summary>The rider touches the scene's object of that name, or a new one named and tagged so; the frame
-	/// then runs.</summary>
+	/// <summary>In the next frame, the rider touches the scene's object of that name, or a new one named and
+	/// tagged so.</summary>
 	static void Touch(string name, bool trigger)
 	{
 		GameObject rider = GameObject.FindGameObjectWithTag("Player");
@@ -111,8 +113,7 @@ public static class Host
 			other.AddComponent<Collider>();
 			if (!trigger) other.AddComponent<Rigidbody>();
 		}
-		Engine.Contact(rider, other, trigger);
-		Engine.Frame(FrameSeconds);
+		Engine.Frame(FrameSeconds, () => Engine.Contact(rider, other, trigger));
 	}
 
 	static void Show()
