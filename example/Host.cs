@@ -67,14 +67,18 @@ public static class Host
 
 	static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
 
-	/// <summary>A UI button: selects the object called name, if given; in the next frame, Type.method is called
-	/// on the scene's script of that type.</summary>
+	/// <summary>A UI button: the press selects the object called name, if given, for a frame; in the next
+	/// frame, Type.method is called on the scene's script of that type.</summary>
 	static void Click(string argument)
 	{
 		string[] parts = argument.Split(new[] { ' ' }, 2);
 		string[] target = parts[0].Split('.');
 		if (parts.Length > 1)
+		{
+			// The press selects the button; the click comes when the finger lifts, a frame later.
 			EventSystem.current.SetSelectedGameObject(Engine.sceneObjects.FirstOrDefault(o => o.name == parts[1] && o.activeInHierarchy));
+			Engine.Frame(FrameSeconds);
+		}
 		Component script = Find(target[0]);
 		if (script == null)
 		{

@@ -12,10 +12,12 @@ namespace UnityEngine.Advertisements
 	public static class Advertisement
 	{
 		static bool initialized, showing;
+		/// <summary>Stand-in only: when set, by a test's own call, no video is there to show.</summary>
+		public static bool noFill;
 
 		public static void Initialize(string gameId) => initialized = true;
 
-		public static bool IsReady() => initialized && !showing;
+		public static bool IsReady() => initialized && !showing && !noFill;
 
 		public static void Show(string placementId, ShowOptions options)
 		{
