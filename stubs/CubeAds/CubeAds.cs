@@ -1,7 +1,7 @@
 // Stand-in for the VR cube ad SDK: the ad's settings, its player (cube mode) and its events. The ad
 // loads once its object has started (unless a test says there is no ad to fill it), plays for adSeconds
-// with the given objects hidden and audio paused, then restores them and, for a rewarded ad, reports
-// the reward. Its skip button ends it early. Prints one line for each step.
+// with the given objects hidden and audio paused, then closes, restores them and, for a rewarded ad,
+// reports the reward. Its skip button ends it early. Prints one line for each step.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -48,8 +48,10 @@ public class CubeManager : MonoBehaviour
 		Invoke("EndCubeMode", adSeconds);
 	}
 
+	/// <summary>The ad closes: its object goes, the hidden objects and paused audio come back.</summary>
 	void Restore()
 	{
+		settings.gameObject.SetActive(false);
 		foreach (GameObject o in settings.objectsToHide) o.SetActive(true);
 		foreach (AudioSource a in settings.audioSources) a.UnPause();
 	}
