@@ -580,7 +580,7 @@ public class playerControl : MonoBehaviour {
 
 	void slowDowndOff()
 	{
-		isShield = false;
+		isSlowDown = false;
 		if(Level_ID == 2)
 		{
 			speed = 10;

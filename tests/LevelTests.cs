@@ -147,6 +147,10 @@ public class LevelTests
 		Assert.False(Session.Shown("shieldEffect"));
 		game.Do("wait 5", "hit hurdle");
 		Assert.False(Session.Shown("right"));
+
+		game = Run("GamePlay");
+		game.Do("hit SlowDown", "wait 1", "hit shield", "wait 2.5", "hit hurdle");
+		Assert.True(Session.Shown("right"));
 	}
 
 	[Fact]
