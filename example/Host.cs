@@ -46,7 +46,7 @@ public static class Host
 		{
 			case "": break;
 			case "wait":
-				for (int i = (int)Math.Round(Number(argument) * 60); i > 0 && !Engine.quitRequested; i--) Engine.Frame(FrameSeconds);
+				for (int i = (int)Math.Round(Number(argument) / FrameSeconds); i > 0 && !Engine.quitRequested; i--) Engine.Frame(FrameSeconds);
 				break;
 			case "click": Click(argument); break;
 			case "key":
@@ -76,7 +76,7 @@ public static class Host
 		if (parts.Length > 1)
 		{
 			// The press selects the button; the click comes when the finger lifts, a frame later.
-			EventSystem.current.SetSelectedGameObject(Engine.sceneObjects.FirstOrDefault(o => o.name == parts[1] && o.activeInHierarchy));
+			EventSystem.current.SetSelectedGameObject(GameObject.Find(parts[1]));
 			Engine.Frame(FrameSeconds);
 		}
 		Component script = Find(target[0]);

@@ -3,7 +3,6 @@
 // messages called by name, Invoke and coroutines. The frame loop that drives them is in Engine.cs.
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -171,8 +170,7 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(string methodName)
 		{
-			MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			return StartCoroutine((IEnumerator)method.Invoke(this, null));
+			return StartCoroutine((IEnumerator)Engine.FindMethod(GetType(), methodName).Invoke(this, null));
 		}
 
 		public static void print(object message) => Debug.Log(message);
