@@ -41,7 +41,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) => Values[key] = value;
 		public static void SetString(string key, string value) => Values[key] = value;
 		public static bool HasKey(string key) => Values.ContainsKey(key);
-		public static void DeleteAll() => Values.Clear();
 
 		/// <summary>Stand-in only: every key and value, for the host's show command.</summary>
 		public static IEnumerable<KeyValuePair<string, object>> All => Values;
