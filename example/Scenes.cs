@@ -93,10 +93,16 @@ public static class Scenes
 		return o;
 	}
 
-	/// <summary>The rider rig of a level: the path that carries the rider, the rider and his models, the
-	/// cameras, a coin, the revive panel and the rewarded cube ad. Returns the rider.</summary>
-	static playerControl Level(float speed, float pathLength, AudioSource music)
+	/// <summary>A level scene: SimpleGUI with its music, and the rider rig: the path that carries the rider,
+	/// the rider and his models, the cameras, a coin, the revive panel and the rewarded cube ad. SimpleGUI
+	/// is wired to the rider's models and effects.</summary>
+	static (SimpleGUI gui, playerControl control) Level(float speed, float pathLength)
 	{
+		var gui = Script<SimpleGUI>("SimpleGUI");
+		gui.gameObject.AddComponent<AudioSource>();
+		gui.game_music = new GameObject("game_music");
+		AudioSource music = gui.game_music.AddComponent<AudioSource>();
+
 		var path = new GameObject("Path");
 		var mover = path.AddComponent<hoMove>();
 		mover.speed = speed;
@@ -163,7 +169,15 @@ public static class Scenes
 		reward.wait = Spinner();
 		reward.bgMusic = music;
 		Fill(reward, "menu", "rewardedAd");
-		return control;
+
+		gui.player_1 = control.boy.gameObject;
+		gui.player_2 = control.male.gameObject;
+		gui.player_3 = control.female.gameObject;
+		gui.D_player = control.defaultPlayer.gameObject;
+		gui.snowEffect = control.snowEffect;
+		gui.rainEffect = control.rainEffect;
+		Fill(gui, "IdleStatePanel");
+		return (gui, control);
 	}
 
 	/// <summary>The rewarded cube ad, a prefab: CubeSettings on it, the ad's player and events on its child.</summary>
@@ -189,17 +203,7 @@ public static class Scenes
 
 	static void GamePlay()
 	{
-		var gui = Script<SimpleGUI>("SimpleGUI");
-		gui.gameObject.AddComponent<AudioSource>();
-		gui.game_music = new GameObject("game_music");
-		playerControl control = Level(30, 900, gui.game_music.AddComponent<AudioSource>());
-		gui.player_1 = control.boy.gameObject;
-		gui.player_2 = control.male.gameObject;
-		gui.player_3 = control.female.gameObject;
-		gui.D_player = control.defaultPlayer.gameObject;
-		gui.snowEffect = control.snowEffect;
-		gui.rainEffect = control.rainEffect;
-		Fill(gui, "IdleStatePanel");
+		playerControl control = Level(30, 900).control;
 		control.mainCam.gameObject.AddComponent<lookAt>().player = control.transform;
 		Script<rotateItself>("MagnetBlueRed").transform.position = new Vector3(0, 1, 25);
 		var ball = Script<applyForce>("Ball");
@@ -214,9 +218,10 @@ public static class Scenes
 
 	static void Beach()
 	{
-		var gui = Script<GUIBeach>("GUIBeach");
-		Fill(gui);
-		playerControl control = Level(10, 300, null);
+		var (gui, control) = Level(10, 300);
+		var beach = Script<GUIBeach>("GUIBeach");
+		beach.gmOvrpanel = gui.gmOvrpanel;
+		beach.LvlClearPanel = gui.LvlClearPanel;
 		control.mainCam.gameObject.AddComponent<cameraShake>();
 	}
 

@@ -96,8 +96,9 @@ public class BetweenLevelsTests
 		game.Do("load GVR Ad Scene", "click clickManagr.restartFtn");
 		Assert.Equal("Beach", Session.Scene);
 		GUIBeach.GameOver = false;
+		game.Do("load GVR Ad Scene");
 		SimpleGUI.isLevelclear = true;
-		game.Do("load GVR Ad Scene", "click clickManagr.nextFtn");
+		game.Do("click clickManagr.nextFtn");
 		Assert.Equal("Beach", Session.Scene);
 		Assert.Equal(5, PlayerPrefs.GetInt("EnvNumber"));
 		Assert.Equal("True", PlayerPrefs.GetString("LeveldClear"));
@@ -106,7 +107,8 @@ public class BetweenLevelsTests
 	[Fact]
 	public void TheVsAdDemoGoesBackToTheSavedLevelOrOnToImmersv()
 	{
-		var game = new Session("name=Beach");
+		var game = new Session();
+		game.Do("load Beach", "wait 0.1");
 		Assert.Contains("[Airpush] cached ad started", game.Do("load Demo", "wait 0.1"));
 		game.Do("wait 3");
 		Assert.Equal("Beach", Session.Scene);

@@ -36,6 +36,11 @@ public class LevelTests
 		Assert.Equal("snowSky", RenderSettings.skybox.name);
 		Assert.True(Session.Shown("female") && !Session.Shown("defaultPlayer"));
 		Assert.False(Session.Object("game_music").GetComponent<AudioSource>().isPlaying);
+
+		game = new Session("EnvNumber=5", "Player=3", "lifeBoatt=1");
+		game.Do("load Beach", "wait 0.1");
+		Assert.True(Session.Shown("female") && !Session.Shown("defaultPlayer") && Session.Shown("boat_1"));
+		Assert.Equal("Beach", PlayerPrefs.GetString("name"));
 	}
 
 	[Fact]
