@@ -34,6 +34,7 @@ public static class Scenes
 			case "RewardDemoScene": RewardDemo(); break;
 			case "Demo": Demo(); break;
 			case "Immersv": Script<showImmersvAD>("showImmersvAD"); break;
+			case "InterstitialScene": CubeAd(false).AddComponent<InterstitialCubeAd>(); break;
 			case "GVR Ad Scene":
 			case "CubeDemoScene":
 				Script<clickManagr>("clickManagr");
@@ -165,7 +166,7 @@ public static class Scenes
 		var reward = Script<RewardScript>("RewardScript");
 		reward.tiltScript = tilt;
 		reward.gameParent = tilt.gameParent;
-		reward.rewardAd = CubeAd();
+		reward.rewardAd = CubeAd(true);
 		reward.wait = Spinner();
 		reward.bgMusic = music;
 		Fill(reward, "menu", "rewardedAd");
@@ -180,15 +181,16 @@ public static class Scenes
 		return (gui, control);
 	}
 
-	/// <summary>The rewarded cube ad, a prefab: CubeSettings on it, the ad's player and events on its child.</summary>
-	static GameObject CubeAd()
+	/// <summary>A cube ad: CubeSettings on it, the ad's player and events on its child. The rewarded one is a
+	/// prefab; the interstitial one is in its scene.</summary>
+	static GameObject CubeAd(bool rewarded)
 	{
-		var ad = new GameObject("RewardedCubeAd");
+		var ad = new GameObject(rewarded ? "RewardedCubeAd" : "InterstitialAd");
 		ad.AddComponent<CubeSettings>();
 		GameObject cube = Child(ad, "Cube", Vector3.zero);
 		cube.AddComponent<CubeManager>();
 		cube.AddComponent<AdvrEventSystem>();
-		Engine.MakePrefab(ad);
+		if (rewarded) Engine.MakePrefab(ad);
 		return ad;
 	}
 
@@ -274,7 +276,7 @@ public static class Scenes
 	static void RewardDemo()
 	{
 		var demo = Script<RewardDemoScript>("RewardDemoScript");
-		demo.rewardAdPrefab = CubeAd();
+		demo.rewardAdPrefab = CubeAd(true);
 		Fill(demo, "gameParent", "menu", "rewardedAdObj");
 		Script<revivePanelScript>("revivePanel");
 		Script<clickManagr>("clickManagr");

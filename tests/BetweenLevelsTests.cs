@@ -91,6 +91,12 @@ public class BetweenLevelsTests
 			Assert.Equal(button[1], Session.Scene);
 		}
 		Assert.Equal("GVR Ad Scene", InterstitialAdData.ReturnScene);
+		game.Do("wait 4.9");
+		Assert.Equal("InterstitialScene", Session.Scene);
+		game.Do("wait 0.2");
+		Assert.Equal("GVR Ad Scene", Session.Scene);
+		game.Do("click clickManagr.interstitialAD", "wait 1", "click CubeManager.Skip");
+		Assert.Equal("GVR Ad Scene", Session.Scene);
 
 		GUIBeach.GameOver = true;
 		game.Do("load GVR Ad Scene", "click clickManagr.restartFtn");

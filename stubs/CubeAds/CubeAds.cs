@@ -1,9 +1,11 @@
 // Stand-in for the VR cube ad SDK: the ad's settings, its player (cube mode) and its events. The ad
 // loads once its object has started (unless a test says there is no ad to fill it), plays for adSeconds
 // with the given objects hidden and audio paused, then closes, restores them and, for a rewarded ad,
-// reports the reward. Its skip button ends it early. Prints one line for each step.
+// reports the reward. Its skip button ends it early. Prints one line for each step. The SDK's interstitial
+// scene plays an ad that is not rewarded and, when it closes, loads InterstitialAdData.ReturnScene.
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public class CubeSettings : MonoBehaviour
 {
@@ -37,6 +39,7 @@ public class CubeManager : MonoBehaviour
 	public float adSeconds = 5;
 	CubeSettings settings;
 	float startedAt;
+	internal event System.Action Closed;
 
 	public void StartCubeMode()
 	{
@@ -54,6 +57,7 @@ public class CubeManager : MonoBehaviour
 		settings.gameObject.SetActive(false);
 		foreach (GameObject o in settings.objectsToHide) o.SetActive(true);
 		foreach (AudioSource a in settings.audioSources) a.UnPause();
+		Closed?.Invoke();
 	}
 
 	void EndCubeMode()
@@ -71,6 +75,18 @@ public class CubeManager : MonoBehaviour
 		Restore();
 		Debug.Log("[VR cube ad] skipped");
 		GetComponent<AdvrEventSystem>().SkipClicked((long)((Time.time - startedAt) * 1000));
+	}
+}
+
+/// <summary>The interstitial scene's ad, on the object with its CubeSettings: it plays once loaded, and when
+/// it ends or is skipped, the scene it was opened from loads.</summary>
+public class InterstitialCubeAd : MonoBehaviour
+{
+	void Awake()
+	{
+		var player = GetComponentInChildren<CubeManager>();
+		player.Closed += () => SceneManager.LoadScene(InterstitialAdData.ReturnScene);
+		GetComponentInChildren<AdvrEventSystem>().OnAdLoaded += player.StartCubeMode;
 	}
 }
 
