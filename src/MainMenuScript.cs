@@ -562,6 +562,7 @@ public class MainMenuScript : MonoBehaviour
     {
         playSound();
         isQuit = false;
+        quitAD = true;
         isMainMenu = true;
         Time.timeScale = 1;
         if(!Application.isEditor)

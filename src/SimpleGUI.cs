@@ -283,10 +283,9 @@ public class SimpleGUI : MonoBehaviour
 		IsPause = false;
 		pausePanel.SetActive (false);
 		Time.timeScale = 1;
+		AudioListener.volume = 1;
 			
-			// With sound off, the listener stays at the volume 0 set by the pause.
 			if (PlayerPrefs.GetString ("SoundOn") == "True") {
-				AudioListener.volume = 1;
 				myAudio.PlayOneShot (btnclickSound);
 			}
 		AdsManager.Instance.hideBanner();

@@ -433,6 +433,7 @@ public class playerControl : MonoBehaviour {
 					mainCam.GetComponent<cameraShake>().shakeDuration = 0.35f;
 				}						
 				shieldEffect.SetActive(false);
+				isShield = false;
 
 				tempObj = col.transform.gameObject;
 				

@@ -81,7 +81,7 @@ public class shop : MonoBehaviour
 		else if(PlayerPrefs.GetString("maleEquip")=="true")
 		{ 
 			  print ("male true");   
-			  femaleLock.SetActive (false);   
+			  maleLock.SetActive (false);   
 			  equipBtn.SetActive (false);   
 			  equippedBtn.SetActive (true);   
 			  currentCharacter="male";   
@@ -93,7 +93,7 @@ public class shop : MonoBehaviour
 
 		else if(PlayerPrefs.GetString("girlEquip")=="true")
 		{ 
-			maleLock.SetActive (false);
+			femaleLock.SetActive (false);
 			equipBtn.SetActive (false);
 			equippedBtn.SetActive (true);
 			currentCharacter = "female";

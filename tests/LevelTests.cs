@@ -144,7 +144,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void TheShieldAbsorbsHurdlesForFiveSeconds()
+	public void TheShieldAbsorbsOneHurdleWhileItLasts()
 	{
 		var game = Run("GamePlay");
 		game.Do("hit shield", "hit hurdle");
