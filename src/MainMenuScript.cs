@@ -92,8 +92,8 @@ public class MainMenuScript : MonoBehaviour
         }
         playmusiconce = true;
         MenuPanel.SetActive(true);
-        // A sleep timeout of -1 keeps the screen from dimming while the menu is open.
-        Screen.sleepTimeout = -1;
+        // NeverSleep keeps the screen from dimming while the menu is open.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // Time scale and volume are reset here in case a paused scene left them at zero.
         Time.timeScale = 1;
         AudioListener.volume = 1;
