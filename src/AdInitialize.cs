@@ -36,7 +36,6 @@ public class adInitialize : MonoBehaviour {
 		
 	void Awake ()
 	{	print( name);
-		AdsManager	admget= AdsManager.Instance;
 		// initializeOnce is static, so it survives scene loads and later loads of this scene skip
 		// all setup, including the timeScale reset.
 		if (initializeOnce ){
