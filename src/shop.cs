@@ -18,7 +18,7 @@ public class shop : MonoBehaviour
 
 
 	int Tcoins, price;
-	string name;
+	string selectedName;
 
 	public Text totalcointext, priceText;
 	public GameObject lastSelected, currentSelected, firstmale, firstboat, firstcoin;
@@ -58,8 +58,8 @@ public class shop : MonoBehaviour
 
 
 
-        name = firstmale.name;
-		lastSelected.name = name;
+        selectedName = firstmale.name;
+		lastSelected.name = selectedName;
 
 		isChest = isSack = isCoinpack = false;
 
@@ -213,9 +213,9 @@ public class shop : MonoBehaviour
 
 		if (EventSystem.current.currentSelectedGameObject != null)
 		{
-			name = EventSystem.current.currentSelectedGameObject.name;
+			selectedName = EventSystem.current.currentSelectedGameObject.name;
 
-			if (name == lastSelected.name)
+			if (selectedName == lastSelected.name)
 			{
 				EventSystem.current.currentSelectedGameObject.transform.GetChild (0).gameObject.SetActive (true);
 			} 
