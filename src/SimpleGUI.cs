@@ -225,14 +225,14 @@ public class SimpleGUI : MonoBehaviour
 		}
 
 		if (IsPause) {
-			LNum.text =string.Empty+levelNumbr.ToString ();
+			LNum.text =levelNumbr.ToString ();
 		}
 
 		// This runs every frame while the flag is set, so AutoReload is queued again each frame;
 		// the first one fires a second after the flag was set.
 		if (isGameOver) {
-		Lnum1.text =string.Empty+levelNumbr.ToString ();
-			Lnum2.text =string.Empty+ levelNumbr.ToString ();
+		Lnum1.text =levelNumbr.ToString ();
+			Lnum2.text =levelNumbr.ToString ();
 			AudioListener.volume = 0;
 			IdleStatePanel.SetActive(false);
 			gmOvrpanel.SetActive (true);

@@ -218,9 +218,9 @@ public class playerControl : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		coinText1.text = string.Empty + PlayerPrefs.GetInt("TotalCoins").ToString();
+		coinText1.text = PlayerPrefs.GetInt("TotalCoins").ToString();
 
-		coinText2.text = string.Empty + PlayerPrefs.GetInt("TotalCoins").ToString();
+		coinText2.text = PlayerPrefs.GetInt("TotalCoins").ToString();
 
 		// Each bar drains 0.015 per frame, so a full bar lasts about 67 frames and the power-up
 		// length depends on frame rate; when it empties, the bar refills to 1 for the next pickup.

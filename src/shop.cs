@@ -146,8 +146,8 @@ public class shop : MonoBehaviour
 		Tcoins = PlayerPrefs.GetInt ("TotalCoins");
 		price = 8000;
 
-        totalcointext.text= string.Empty + Tcoins.ToString();
-		priceText.text = string.Empty + price.ToString();
+        totalcointext.text= Tcoins.ToString();
+		priceText.text = price.ToString();
 
 		AdsManager.Instance.hideSmall ();
 		AdsManager.Instance.hideLarge ();
@@ -165,7 +165,7 @@ public class shop : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{	
-        totalcointext.text= string.Empty + PlayerPrefs.GetInt("TotalCoins").ToString();
+        totalcointext.text= PlayerPrefs.GetInt("TotalCoins").ToString();
 		if(Input.GetKey(KeyCode.Escape))
 		{
 			back_Func ();
@@ -269,7 +269,7 @@ public class shop : MonoBehaviour
 
 
 		price = 5000;
-		priceText.text = string.Empty + price.ToString();
+		priceText.text = price.ToString();
 
 
 
@@ -339,7 +339,7 @@ public class shop : MonoBehaviour
 	{
 		playSound ();
 		price = 12000;
-		priceText.text = string.Empty + price.ToString();
+		priceText.text = price.ToString();
 		malech.SetActive (true);
 		femalech.SetActive (false);
 		boych.SetActive (false);
@@ -377,7 +377,7 @@ public class shop : MonoBehaviour
 	{
 		playSound ();
 		price = 16000;
-		priceText.text = string.Empty + price.ToString();
+		priceText.text = price.ToString();
 		malech.SetActive (false);
 		femalech.SetActive (true);
 		boych.SetActive (false);
@@ -415,7 +415,7 @@ public class shop : MonoBehaviour
 	{
 		playSound ();
 		price = 8000;
-		priceText.text = string.Empty + price.ToString();
+		priceText.text = price.ToString();
 		malech.SetActive (false);
 		femalech.SetActive (false);
 		boych.SetActive (true);
@@ -452,7 +452,7 @@ public class shop : MonoBehaviour
 	{
 		playSound ();
 		price = 5000;
-		priceText.text = string.Empty + price.ToString();
+		priceText.text = price.ToString();
 		lifeTube.SetActive (true);
 		fish.SetActive (false);
 		seaShell.SetActive (false);
@@ -489,7 +489,7 @@ public class shop : MonoBehaviour
 	{
 		playSound ();
 		price = 10000;
-		priceText.text = string.Empty + price.ToString();
+		priceText.text = price.ToString();
 		lifeTube.SetActive (false);
 		fish.SetActive (true);
 		seaShell.SetActive (false);
@@ -526,7 +526,7 @@ public class shop : MonoBehaviour
 	{
 		playSound ();
 		price = 8000;
-		priceText.text = string.Empty + price.ToString();
+		priceText.text = price.ToString();
 		lifeTube.SetActive (false);
 		fish.SetActive (false);
 		seaShell.SetActive (true);
