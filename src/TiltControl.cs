@@ -179,15 +179,15 @@ if (PlayerPrefs.GetInt ("Player") == 1) {
 
 				// Inside the band the rider moves freely; at or past an edge he may only move back
 				// in, so one step can overshoot the edge.
-				if(transform.localPosition.x <= 2.6f && transform.localPosition.x > -2.6f )
+				if(transform.localPosition.x <= HighRange && transform.localPosition.x > lowRange )
 				{
 					transform.localPosition += new Vector3(dir.x*30f,0,0);
 				}	
-				else if(transform.localPosition.x <= -2.6f && dir.x>0){
+				else if(transform.localPosition.x <= lowRange && dir.x>0){
 					transform.localPosition += new Vector3(dir.x*30f,0,0);
 
 					}
-				else if(transform.localPosition.x > 2.6  && dir.x<0){
+				else if(transform.localPosition.x > HighRange  && dir.x<0){
 					transform.localPosition += new Vector3(dir.x*30f,0,0);
 
 				}
@@ -197,14 +197,14 @@ if (PlayerPrefs.GetInt ("Player") == 1) {
 			else	if(Level_ID==2)
 			{	HighRange=1f;
 				lowRange=-1f;
-				if(transform.localPosition.x <= 1f && transform.localPosition.x > -1f )
+				if(transform.localPosition.x <= HighRange && transform.localPosition.x > lowRange )
 				{
 					transform.localPosition += new Vector3(dir.x*30f,0,0);
 				}	
-				else	if(transform.localPosition.x <= -1f && dir.x>0){
+				else	if(transform.localPosition.x <= lowRange && dir.x>0){
 					transform.localPosition += new Vector3(dir.x*30f,0,0);
 				}
-				else if(transform.localPosition.x > 1  && dir.x<0){
+				else if(transform.localPosition.x > HighRange  && dir.x<0){
 					transform.localPosition += new Vector3(dir.x*30f,0,0);
 				}
 			}
