@@ -56,9 +56,9 @@ public class ThrowSimulation : MonoBehaviour {
 		float target_Distance = Vector3.Distance(Projectile.position, Target.position);
 		// This holds v squared: range R = v²·sin(2θ)/g. With R = 9.8, θ = 45 and g = 9.8, v² = 9.8
 		// and v ≈ 3.13. An angle of 0 or 90 divides by zero.
-		float projectile_Velocity = target_Distance / (Mathf.Sin(2 * firingAngle * Mathf.Deg2Rad) / gravity);
-		float Vx = Mathf.Sqrt(projectile_Velocity) * Mathf.Cos(firingAngle * Mathf.Deg2Rad);
-		float Vy = Mathf.Sqrt(projectile_Velocity) * Mathf.Sin(firingAngle * Mathf.Deg2Rad);
+		float projectile_VelocitySquared = target_Distance / (Mathf.Sin(2 * firingAngle * Mathf.Deg2Rad) / gravity);
+		float Vx = Mathf.Sqrt(projectile_VelocitySquared) * Mathf.Cos(firingAngle * Mathf.Deg2Rad);
+		float Vy = Mathf.Sqrt(projectile_VelocitySquared) * Mathf.Sin(firingAngle * Mathf.Deg2Rad);
 		float flightDuration = target_Distance / Vx;
 		
 		Projectile.rotation = Quaternion.LookRotation(Target.position - Projectile.position);
